@@ -5,6 +5,7 @@ using System.IO; // using object FileInfo
 
 using ADODB;
 using ADOX;
+using InterProjectShared;
 
 namespace PowerPMReporter
 {
@@ -211,6 +212,22 @@ namespace PowerPMReporter
             {
                 adodbConnection.RollbackTrans();
             }
+        }
+        /// <summary>
+        /// Runs one statement whose ? marks take parameterValues in order. Errors reach the caller,
+        /// which owns any transaction around it.
+        /// </summary>
+        public static void ExecuteCommand(string commandText, Connection adodbConnection, params object[] parameterValues)
+        {
+            Command adodbCommand = new Command();
+            adodbCommand.ActiveConnection = adodbConnection;
+            adodbCommand.CommandText = commandText;
+            foreach (object value in parameterValues)
+                adodbCommand.Parameters.Append(adodbCommand.CreateParameter("", value is int ? DataTypeEnum.adInteger : DataTypeEnum.adVarWChar,
+                    ParameterDirectionEnum.adParamInput, -1, value));
+
+            object count, parameters = System.Reflection.Missing.Value;
+            adodbCommand.Execute(out count, ref parameters, -1);
         }
         /// <summary>
         /// The path is fixed on first call from the current directory. Changing the working
