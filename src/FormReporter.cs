@@ -33,6 +33,11 @@ namespace PowerPMReporter
 			this.treeViewTask.TreeViewNodeSorter = new TreeViewTaskNodeSorter();
 			this.splitContainerFeedbackSheet.Panel2MinSize = 400; //使接收邮件按钮、回复计划按钮、计划信息、任务列表保持同宽
 			this.splitContainerTask.Panel2MinSize = 200; //计划信息区域的最小尺寸
+			// Mono's DateTimePicker never raises CloseUp. Opening the calendar always ends with a
+			// shown date, so DropDown takes the same handler.
+			this.dateTimePickerActualStart.DropDown += new EventHandler(this.dateTimePickerActualStart_CloseUp);
+			this.dateTimePickerActualEnd.DropDown += new EventHandler(this.dateTimePickerActualEnd_CloseUp);
+			this.dateTimePickerExpectEnd.DropDown += new EventHandler(this.dateTimePickerExpectEnd_CloseUp);
 		}
 
 		private void RebuildFeedbackSheetTreeView() //根据SharedUtility.feedbackInfo.feedbackSheetDictionary创建计划列表

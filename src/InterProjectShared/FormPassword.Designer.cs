@@ -40,6 +40,7 @@ namespace InterProjectShared
 			this.textBoxAccountName.ReadOnly = true;
 			this.textBoxAccountName.Size = new System.Drawing.Size(200, 20);
 			this.textBoxAccountName.TabIndex = 1;
+			this.textBoxAccountName.TabStop = false;
 			// 
 			// label2
 			// 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using InterProjectShared;
 using Xunit;
@@ -22,8 +23,8 @@ namespace PowerPMReporter.Tests
 		}
 		private static void PickDate(FormReporter form, DateTimePicker picker, int day)
 		{
+			picker.GetType().GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty }); // the calendar opens
 			picker.Value = new DateTime(2026, 12, day);
-			Call(form, picker.Name + "_CloseUp", picker, EventArgs.Empty);
 			Leave(form, picker);
 		}
 
