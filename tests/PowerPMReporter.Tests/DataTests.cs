@@ -24,7 +24,7 @@ namespace PowerPMReporter.Tests
 			new FormReporter().Dispose(); // a second start opens the file it made
 			Assert.Equal(1L, QueryValue("select count(*) from account"));
 			Assert.Equal("reporter@mailbox.example", QueryValue("select account_name from account"));
-			Assert.Equal(0L, QueryValue("select count(*) from feedbacksheet") ?? QueryValue("select count(*) from feedbacktask"));
+			Assert.Equal(0L, QueryValue("select (select count(*) from feedbacksheet) + (select count(*) from feedbacktask)"));
 		}
 
 		[Fact]
