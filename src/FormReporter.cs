@@ -390,6 +390,8 @@ namespace PowerPMReporter
 		private void DateTimePickerCloseUp(object sender, EventArgs e)
 		{
 			((DateTimePicker)sender).CustomFormat = "yyyy-MM-dd";
+			// Mono does not repaint a picker when only its CustomFormat changes.
+			((DateTimePicker)sender).Invalidate();
 		}
 		private void dateTimePickerActualStart_KeyDown(object sender, KeyEventArgs e)
 		{
@@ -429,6 +431,10 @@ namespace PowerPMReporter
 			SharedUtility.ExecuteQuery(string.Format("update feedbacktask set act_start_string = '{0}', act_end_string = '{1}', complete_pct_string = '{2}', expect_end_string = '{3}' where feedback_task_id = {4}", ConvertTool.StringToDatabaseSafeString(Convert.ToString(taskDictionary["act_start_string"])), ConvertTool.StringToDatabaseSafeString(Convert.ToString(taskDictionary["act_end_string"])), ConvertTool.StringToDatabaseSafeString(Convert.ToString(taskDictionary["complete_pct_string"])), ConvertTool.StringToDatabaseSafeString(Convert.ToString(taskDictionary["expect_end_string"])), taskDictionary["feedback_task_id"]), con);
 			con.Close();
 			this.treeViewTask.Invalidate();
+			// The Leave rules switch the pickers' CustomFormat, which Mono does not repaint.
+			this.dateTimePickerActualStart.Invalidate();
+			this.dateTimePickerActualEnd.Invalidate();
+			this.dateTimePickerExpectEnd.Invalidate();
 		}
 		private void dateTimePickerActualStart_Leave(object sender, EventArgs e)
 		{

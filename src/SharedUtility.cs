@@ -35,6 +35,9 @@ namespace PowerPMReporter
                 dateTimePicker.CustomFormat = "yyyy-MM-dd";
                 dateTimePicker.Value = Convert.ToDateTime(dateText);
             }
+            // Mono's DateTimePicker repaints on a new Value but not on a new CustomFormat, so the
+            // picker is redrawn here to show what it now holds.
+            dateTimePicker.Invalidate();
         }
         /// <summary>
         /// Returns "" when the picker holds the blank marker, otherwise the date as yyyy-MM-dd,

@@ -83,5 +83,30 @@ namespace PowerPMReporter.Tests
 				Assert.Equal(new object[] { "2026-12-12", "2026-12-12", "100%", "" }, new[] { task["act_start_string"], task["act_end_string"], task["complete_pct_string"], task["expect_end_string"] });
 			}
 		}
+
+		[Fact]
+		public void APickerWhoseFormatAloneChangesIsRedrawn() // Mono repaints a picker on a new Value only
+		{
+			SaveSampleSheet(new FeedbackInfo(), 0, "S_SENT");
+			using (FormReporter form = StartAndSelectSheet("NodeRequired"))
+			{
+				TreeView treeViewTask = Find<TreeView>(form, "treeViewTask");
+				treeViewTask.SelectedNode = treeViewTask.Nodes["NodeTodo"].Nodes["101"];
+				DateTimePicker actualStart = Find<DateTimePicker>(form, "dateTimePickerActualStart");
+				List<string> redrawn = new List<string>();
+				foreach (string name in new[] { "dateTimePickerActualStart", "dateTimePickerActualEnd", "dateTimePickerExpectEnd" })
+					Find<DateTimePicker>(form, name).Invalidated += (s, e) => redrawn.Add(((Control)s).Name);
+
+				actualStart.GetType().GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(actualStart, new object[] { EventArgs.Empty }); // the calendar opens on the date it holds
+				Assert.Contains("dateTimePickerActualStart", redrawn);
+				redrawn.Clear();
+				Call(form, "dateTimePickerActualStart_KeyDown", actualStart, new KeyEventArgs(Keys.Back));
+				Assert.Contains("dateTimePickerActualStart", redrawn);
+				redrawn.Clear();
+				Leave(form, actualStart); // blanks the finish and the expected finish
+				Assert.Contains("dateTimePickerActualEnd", redrawn);
+				Assert.Contains("dateTimePickerExpectEnd", redrawn);
+			}
+		}
 	}
 }
