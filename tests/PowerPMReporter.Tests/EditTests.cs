@@ -21,9 +21,13 @@ namespace PowerPMReporter.Tests
 		{
 			Call(form, control.Name + "_Leave", control, EventArgs.Empty);
 		}
+		private static void OpenCalendar(DateTimePicker picker)
+		{
+			picker.GetType().GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+		}
 		private static void PickDate(FormReporter form, DateTimePicker picker, int day)
 		{
-			picker.GetType().GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty }); // the calendar opens
+			OpenCalendar(picker);
 			picker.Value = new DateTime(2026, 12, day);
 			Leave(form, picker);
 		}
@@ -97,7 +101,7 @@ namespace PowerPMReporter.Tests
 				foreach (string name in new[] { "dateTimePickerActualStart", "dateTimePickerActualEnd", "dateTimePickerExpectEnd" })
 					Find<DateTimePicker>(form, name).Invalidated += (s, e) => redrawn.Add(((Control)s).Name);
 
-				actualStart.GetType().GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(actualStart, new object[] { EventArgs.Empty }); // the calendar opens on the date it holds
+				OpenCalendar(actualStart); // on the date it holds
 				Assert.Contains("dateTimePickerActualStart", redrawn);
 				redrawn.Clear();
 				Call(form, "dateTimePickerActualStart_KeyDown", actualStart, new KeyEventArgs(Keys.Back));
