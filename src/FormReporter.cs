@@ -97,6 +97,7 @@ namespace PowerPMReporter
 			if (!pop3Client.SendCommand("USER", accountName).responseStatus.Equals(POP3ResponseStatus.POP3_RESPONSE_STATUS_SUCCESSFUL)) //邮箱账户的用户名不正确
 			{
 				((FormProgress)e.Argument).m_resultText = string.Format("邮箱帐号“{0}”不存在！", accountName);
+				pop3Client.Disconnect();
 				return;
 			}
 			worker.ReportProgress(15);
@@ -104,9 +105,13 @@ namespace PowerPMReporter
 			{
 				AccountInfo accountInfo = new AccountInfo(accountName, accountPassword, savePasswordFlag);
 				((FormProgress)e.Argument).Invoke(new MethodInvoker(delegate(){new FormPassword(accountInfo).ShowDialog();})); //弹出输入密码对话框时需要设为模式对话框，否则会产生跨线程操作异常
-				// When the user cancels the password prompt, the method returns without a result
-				// text and the connection is left open.
-				if (!accountInfo.m_confirmChange) return;
+				// When the user cancels the password prompt, the method closes the connection and
+				// returns without a result text.
+				if (!accountInfo.m_confirmChange)
+				{
+					pop3Client.Disconnect();
+					return;
+				}
 				accountPassword = accountInfo.m_accountPassword;
 				savePasswordFlag = accountInfo.m_savePasswordFlag;
 				if (savePasswordFlag) //更新密码
@@ -119,11 +124,16 @@ namespace PowerPMReporter
 			if (!pop3Client.SendCommand("PASS", accountPassword).responseStatus.Equals(POP3ResponseStatus.POP3_RESPONSE_STATUS_SUCCESSFUL)) //邮箱账户的密码不正确
 			{
 				((FormProgress)e.Argument).m_resultText = "邮箱密码不正确！";
+				pop3Client.Disconnect();
 				return;
 			}
 			worker.ReportProgress(20);
 			POP3Response pop3Response = pop3Client.SendCommand("STAT", ""); //获得信箱统计
-			if (!pop3Response.responseStatus.Equals(POP3ResponseStatus.POP3_RESPONSE_STATUS_SUCCESSFUL)) return;
+			if (!pop3Response.responseStatus.Equals(POP3ResponseStatus.POP3_RESPONSE_STATUS_SUCCESSFUL))
+			{
+				pop3Client.Disconnect();
+				return;
+			}
 			// The STAT reply is "+OK <count> <size>", so the second token is the message count; an
 			// empty mailbox gives 0 and the loop below runs zero times.
 			int maxMailIndex = Convert.ToInt32(pop3Response.responseString.Split(' ')[1]); //信箱中总邮件数
@@ -186,10 +196,11 @@ namespace PowerPMReporter
 			Rectangle rect = e.Bounds;
 			//绘制背景
 			Brush bkBrush = Brushes.RoyalBlue;
-			// The brush is allocated on each paint when the node is not selected; the selected
-			// brush is shared by the system.
+			// The brush is allocated on each paint when the node is not selected and released after
+			// use; the selected brush is shared by the system.
 			if (!node.IsSelected) bkBrush = new SolidBrush(node.BackColor.IsEmpty ? ((TreeView)sender).BackColor : node.BackColor); //节点被选中：RoyalBlue，节点未被选中：节点背景色或TreeView的背景色
 			e.Graphics.FillRectangle(bkBrush, rect);
+			if (!node.IsSelected) bkBrush.Dispose();
 			//绘制下划线
 			Point pointLineStart = new Point(0, rect.Bottom - 1);
 			Point pointLineEnd = new Point(rect.Right, rect.Bottom - 1);
@@ -212,6 +223,7 @@ namespace PowerPMReporter
 				// Magenta pixels in the icon are treated as transparent.
 				attrIcon.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
 				e.Graphics.DrawImage(nodeIcon, new Rectangle(pointIcon.X, pointIcon.Y, nodeIcon.Width, nodeIcon.Height), 0, 0, nodeIcon.Width, nodeIcon.Height, GraphicsUnit.Pixel, attrIcon);
+				attrIcon.Dispose();
 			}
 			//设定文字输出格式
 			StringFormat stringFormat = new StringFormat();
@@ -242,6 +254,7 @@ namespace PowerPMReporter
 				e.Graphics.DrawString(text2, ((TreeView)sender).Font, 0 == i ? (node.IsSelected ? Brushes.White : Brushes.Black) : (node.IsSelected ? Brushes.LightGray : Brushes.Gray), rectText, stringFormat);
 				rectText.Y += rectText.Height;
 			}
+			stringFormat.Dispose();
 		}
 		private void treeViewFeedbackSheet_DrawNode(object sender, DrawTreeNodeEventArgs e)
 		{
@@ -564,6 +577,8 @@ namespace PowerPMReporter
 				smtpClient.Credentials = new NetworkCredential(accountName, accountPassword);
 				smtpClient.EnableSsl = smtpSSLFlag;
 				smtpClient.Send(mail);
+				smtpClient.Dispose();
+				mail.Dispose(); //同时释放附件及其文件流
 				(e.Argument as object[])[1] = "REPLY_STATUS_SUCCESSFUL";
 				// The sheet is recorded as replied only after Send succeeds; a send failure jumps
 				// to the catch and leaves the local status unchanged.

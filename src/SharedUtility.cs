@@ -198,7 +198,7 @@ namespace PowerPMReporter
         }
         /// <summary>
         /// Runs one statement in its own transaction. On any error it rolls back and the exception
-        /// is swallowed, so the caller is never told that it failed.
+        /// reaches the caller.
         /// </summary>
         public static void ExecuteQuery(string queryString, Connection adodbConnection)
         {
@@ -214,6 +214,7 @@ namespace PowerPMReporter
             catch
             {
                 adodbConnection.RollbackTrans();
+                throw;
             }
         }
         /// <summary>

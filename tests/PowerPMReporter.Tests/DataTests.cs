@@ -28,12 +28,12 @@ namespace PowerPMReporter.Tests
 		}
 
 		[Fact]
-		public void ExecuteQueryCommitsGoodSqlAndRollsBackAFailingStatement()
+		public void ExecuteQueryCommitsGoodSqlAndRollsBackAndReportsAFailingStatement()
 		{
 			new FormReporter().Dispose();
 			ADODB.Connection con = SharedUtility.ConnectToDatabase();
 			SharedUtility.ExecuteQuery(string.Format("update account set account_name = '{0}'", ConvertTool.StringToDatabaseSafeString("O'Neil 报告员")), con);
-			SharedUtility.ExecuteQuery("update account set account_name = 'changed'; insert into no_such_table values (1)", con);
+			Assert.ThrowsAny<Exception>(() => SharedUtility.ExecuteQuery("update account set account_name = 'changed'; insert into no_such_table values (1)", con));
 			con.Close();
 			Assert.Equal("O'Neil 报告员", QueryValue("select account_name from account"));
 		}
