@@ -169,7 +169,7 @@ namespace PowerPMReporter
 					string sheetXMLString = xmlSheetDocument.OuterXml;
 					string sheetName = xmlSheet.GetAttribute(FeedbackSheetConstant.nameAttributeToken);
 					string dataDateString = xmlSheet.GetAttribute(FeedbackSheetConstant.dataDateAttributeToken);
-					string beginDateString = xmlSheet.GetAttribute(FeedbackSheetConstant.beginDateAttributeToekn);
+					string beginDateString = xmlSheet.GetAttribute(FeedbackSheetConstant.beginDateAttributeToken);
 					SharedUtility.feedbackInfo.SaveFeedbackSheet(sheetGuidString, replyCount, approvalStatus, dateTimeStampString, senderEmail, receiverEmail, messageSubject, contentHTML, sheetXMLString, sheetName, dataDateString, beginDateString);
 					//删除已回复的计划
 					if (!SharedUtility.feedbackInfo.CheckFeedbackSheetReplied(sheetGuidString, replyCount)) continue;

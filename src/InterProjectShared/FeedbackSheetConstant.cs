@@ -15,7 +15,7 @@ namespace InterProjectShared
 		public const string replyCountAttributeToken = "reply_count";
 		public const string nameAttributeToken = "name";
 		public const string dataDateAttributeToken = "data_date";
-		public const string beginDateAttributeToekn = "begin_date";
+		public const string beginDateAttributeToken = "begin_date";
 	}
 	/// <summary>
 	/// 反馈单XML中作业节点的名称和属性。
