@@ -231,8 +231,8 @@ namespace PowerPMReporter
 			stringFormat.LineAlignment = StringAlignment.Center;
 			stringFormat.FormatFlags = StringFormatFlags.NoWrap;
 			//绘制节点文本 
-			string[] text = nodeText.Split('\n');
-			int count = text.Length;
+			string[] textLines = nodeText.Split('\n');
+			int count = textLines.Length;
 			Rectangle rectText = rectNode;
 			rectText.Y += 5;
 			rectText.Height -= 10;
@@ -245,13 +245,11 @@ namespace PowerPMReporter
 			for (int i = 0; i < count; i++)
 			{
 				rectText.Width = 1000; //足够大，用以显示完整文本
-				string text2 = "";
-				if (0 == i) text2 += string.Format("{0}{1}", 0 == i ? "" : "  ", text[i].TrimEnd());
-				else text2 += string.Format("{0}{1}", 0 == i ? "" : "  ", text[i].TrimEnd());
+				string lineText = string.Format("{0}{1}", 0 == i ? "" : "  ", textLines[i].TrimEnd());
 				// Group headers show their child count after the first line, for example
 				// "待回复反馈单（3）".
-				if (0 != node.Nodes.Count && 0 == i) text2 += string.Format("（{0}）", node.Nodes.Count);
-				e.Graphics.DrawString(text2, ((TreeView)sender).Font, 0 == i ? (node.IsSelected ? Brushes.White : Brushes.Black) : (node.IsSelected ? Brushes.LightGray : Brushes.Gray), rectText, stringFormat);
+				if (0 != node.Nodes.Count && 0 == i) lineText += string.Format("（{0}）", node.Nodes.Count);
+				e.Graphics.DrawString(lineText, ((TreeView)sender).Font, 0 == i ? (node.IsSelected ? Brushes.White : Brushes.Black) : (node.IsSelected ? Brushes.LightGray : Brushes.Gray), rectText, stringFormat);
 				rectText.Y += rectText.Height;
 			}
 			stringFormat.Dispose();
