@@ -221,7 +221,7 @@ namespace PowerPMReporter
 				Point pointIcon = new Point(rectNode.X + 5, rectNode.Y + (rectNode.Height - nodeIcon.Height) / 2);
 				ImageAttributes attrIcon = new ImageAttributes();
 				// Magenta pixels in the icon are treated as transparent.
-				attrIcon.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
+				attrIcon.SetColorKey(Color.Magenta, Color.Magenta);
 				e.Graphics.DrawImage(nodeIcon, new Rectangle(pointIcon.X, pointIcon.Y, nodeIcon.Width, nodeIcon.Height), 0, 0, nodeIcon.Width, nodeIcon.Height, GraphicsUnit.Pixel, attrIcon);
 				attrIcon.Dispose();
 			}
@@ -392,8 +392,7 @@ namespace PowerPMReporter
 
 		private void DateTimePickerKeyDown(object sender, KeyEventArgs e)
 		{
-			// Key values 8 and 46 are Backspace and Delete; either one clears the date.
-			if (8 == e.KeyValue || 46 == e.KeyValue) //backspace与delete
+			if (Keys.Back == e.KeyCode || Keys.Delete == e.KeyCode) //backspace与delete
 			{
 				SharedUtility.SetDateTimePickerText((DateTimePicker)sender, "");
 			}
