@@ -303,7 +303,7 @@ namespace PowerPMReporter
 				{
 					try
 					{
-						int taskId = Convert.ToInt32(feedbackTaskSortedList.Keys[i]);
+						int taskId = feedbackTaskSortedList.Keys[i];
 						Dictionary<string, object> taskDictionary = feedbackTaskSortedList.Values[i];
 						string actualEndString = Convert.ToString(taskDictionary["act_end_string"]);
 						// A task with an empty actual finish is listed as not done; the Tag holds

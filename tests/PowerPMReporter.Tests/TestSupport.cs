@@ -54,7 +54,7 @@ namespace PowerPMReporter.Tests
 		{
 			ADODB.Connection con = SharedUtility.ConnectToDatabase();
 			ADODB.Recordset rs = SharedUtility.GetRecordset(queryString, con);
-			object value = rs.EOF ? null : ((ADODB.Field)rs.Fields[0]).Value;
+			object value = rs.EOF ? null : rs.Fields[0].Value;
 			rs.Close();
 			con.Close();
 			return value;
